@@ -1,7 +1,7 @@
 /*
  * Lets the signed-in user change their password in three ordered stages: check the original,
- * validate the new pair, then save. UlozData checks by comparing util.Sifr of the typed original
- * with util.ClsUziv.sHeslo. It then requires a non-empty new password typed the same twice, and
+ * validate the new pair, then save. UlozData checks the typed original against util.Desifr of
+ * util.ClsUziv.sHeslo. It then requires a non-empty new password typed the same twice, and
  * updates the user's row in tuzivatele inside the transaction that comes with the command from
  * util.PripojDb. Every failure is reported through util.PisLog, and the connection is always
  * handed back to util.OdpojDb.
@@ -16,7 +16,7 @@ namespace SkladEvidence
     internal class ZmenaHesla : Form
     {
         /// <summary>
-        /// Set only in the constructor; it supplies the current user, the Sifr transform, logging
+        /// Set only in the constructor; it supplies the current user, the Sifr/Desifr transform, logging
         /// and the database connection to every save.
         /// </summary>
         private Util util;
@@ -73,7 +73,7 @@ namespace SkladEvidence
                 iChyba = 13101;
                 // The checks run in order; the first to fail logs, returns false and leaves all
                 // typed text in place.
-                if (util.Sifr(tbHesloPuvodni.Text) != util.ClsUziv.sHeslo)
+                if (util.Desifr(util.ClsUziv.sHeslo) != tbHesloPuvodni.Text)
                 {
                     util.PisLog("Chybně vyplněné původní heslo.", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     tbHeslo.Focus();
@@ -104,14 +104,16 @@ namespace SkladEvidence
 
                 iChyba = 130104;
                 cmd.CommandText = "update tuzivatele set HESLO = @heslo where id = @id";
-                // The stored value uses the same Sifr transform compared above, so the next change
-                // must enter this password as the original.
-                cmd.Parameters.Add("@heslo", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 200).Value = util.Sifr(tbHeslo.Text);
+                // The stored value is encrypted by Sifr and kept in util.ClsUziv after the commit,
+                // so the next change must enter this password as the original.
+                string sHeslo = util.Sifr(tbHeslo.Text);
+                cmd.Parameters.Add("@heslo", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 200).Value = sHeslo;
                 cmd.Parameters.Add("@id", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = Convert.ToInt32(util.ClsUziv.iId);
                 cmd.ExecuteNonQuery();
                 // The update becomes permanent only through this commit of the command's
                 // transaction.
                 cmd.Transaction.Commit();
+                util.ClsUziv.sHeslo = sHeslo;
 
                 // Success clears all three boxes but leaves the dialog open.
                 tbHeslo.Text = tbHesloPuvodni.Text = tbHesloZnovu.Text = "";
@@ -159,6 +161,7 @@ namespace SkladEvidence
             // 
             // btnStorno
             // 
+            this.btnStorno.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnStorno.Location = new System.Drawing.Point(168, 110);
             this.btnStorno.Name = "btnStorno";
             this.btnStorno.Size = new System.Drawing.Size(75, 23);
