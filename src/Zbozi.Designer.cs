@@ -118,7 +118,6 @@ namespace SkladEvidence
             // 
             // nuMnozstvi
             // 
-            this.nuMnozstvi.Hexadecimal = true;
             this.nuMnozstvi.Location = new System.Drawing.Point(97, 104);
             this.nuMnozstvi.Name = "nuMnozstvi";
             this.nuMnozstvi.Size = new System.Drawing.Size(108, 20);
@@ -403,6 +402,7 @@ namespace SkladEvidence
             this.Controls.Add(this.gr);
             this.Controls.Add(this.panel1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.Name = "Zbozi";
             this.Text = "Zboží";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Zbozí_FormClosing);
