@@ -91,6 +91,10 @@ namespace SkladEvidence.Tests
         internal static Func<Form, Action> Zprava(DialogResult odpoved = DialogResult.OK) =>
             f => f.GetType().Name == "MessageBoxForm" ? () => f.DialogResult = odpoved : (Action)null;
 
+        /// <summary>Výběr souboru v dialogu OpenFileDialog pod Mono (titulek Open), až dialog načte složku</summary>
+        internal static Func<Form, Action> Soubor(string cesta) =>
+            f => f.Text == "Open" && f.Controls.OfType<ListView>().Single().Items.Count > 0 ? () => { f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = cesta; f.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick(); } : (Action)null;
+
         /// <summary>Co se během akce zapsalo do SkladEvidence.log</summary>
         internal static string Zalogovano(Action akce)
         {
