@@ -60,12 +60,15 @@ namespace SkladEvidence.Tests
 
         internal static void Klik(Control frm, string jmeno) => Prvek<Button>(frm, jmeno).PerformClick();
 
+        /// <summary>Parametry testovací databáze do formuláře Nastaveni</summary>
+        internal static void VyplnPripojeni(Nastaveni frm) => Vypln(frm, "tbServer", "localhost", "tbCesta", Db, "tbUziv", Uzivatel, "tbHeslo", Heslo);
+
         /// <summary>Soubor SkladEvidence.dtb pro testovací databázi, zapsaný formulářem Nastaveni</summary>
         internal static void UlozDtb()
         {
             using (Nastaveni frm = new Nastaveni(Sifra))
             {
-                Vypln(frm, "tbServer", "localhost", "tbCesta", Db, "tbUziv", Uzivatel, "tbHeslo", Heslo);
+                VyplnPripojeni(frm);
                 frm.UlozDtb();
             }
         }

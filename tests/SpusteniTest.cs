@@ -8,14 +8,16 @@ namespace SkladEvidence.Tests
 {
     public class SpusteniTest
     {
+        /// <summary>Bez SkladEvidence.dtb: zpráva, Nastaveni a dvakrát Login (jak je volá Util)</summary>
+        private static Dialogy PrvniSpusteni() => new Dialogy(Zprava(),
+            Krok<Nastaveni>(f => { VyplnPripojeni(f); Klik(f, "btnOK"); }), Login("admin", "admin"), Login("admin", "admin"));
+
         [Fact]
         public void PrvniSpusteniZadaParametryAUlozeDtb()
         {
             File.Delete(Dtb);
             Util util;
-            using (Dialogy d = new Dialogy(Zprava(),
-                Krok<Nastaveni>(f => { Vypln(f, "tbServer", "localhost", "tbCesta", Db, "tbUziv", Uzivatel, "tbHeslo", Heslo); Klik(f, "btnOK"); }),
-                Login("admin", "admin"), Login("admin", "admin")))
+            using (Dialogy d = PrvniSpusteni())
             {
                 util = new Util();
                 Assert.True(d.Hotovo);
@@ -43,9 +45,7 @@ namespace SkladEvidence.Tests
             File.WriteAllText(Dtb, "<SkladEvidence><jine>x</jine></SkladEvidence>");
             string log = Zalogovano(() =>
             {
-                using (Dialogy d = new Dialogy(Zprava(),
-                    Krok<Nastaveni>(f => { Vypln(f, "tbServer", "localhost", "tbCesta", Db, "tbUziv", Uzivatel, "tbHeslo", Heslo); Klik(f, "btnOK"); }),
-                    Login("admin", "admin"), Login("admin", "admin")))
+                using (Dialogy d = PrvniSpusteni())
                 {
                     new Util();
                     Assert.True(d.Hotovo);

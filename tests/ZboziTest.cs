@@ -174,7 +174,7 @@ namespace SkladEvidence.Tests
             Otevri(util);
             // dialog se otevře ve složce jen se souborem: při tvorbě náhledů obrázků Mono po OK uvázne
             ((OpenFileDialog)typeof(Zbozi).GetField("openDlg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).InitialDirectory = slozka;
-            string log = Zalogovano(() =>
+            string Nahraj() => Zalogovano(() =>
             {
                 using (Dialogy d = new Dialogy(Soubor(soubor), Zprava()))
                 {
@@ -182,19 +182,13 @@ namespace SkladEvidence.Tests
                     Cekej(() => d.Hotovo);
                 }
             });
+            string log = Nahraj();
             Assert.Contains("se úspěšně nahrálo do databáze", log);
             System.Data.DataTable tab = Sql("select nazev, popis, cena, mnozstvi from tzbozi order by id");
             Assert.Equal(new object[] { "Šroub", "M6; pozink", 5, 100, "Matice", "M6", 2, 300 }, tab.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray));
 
             File.WriteAllLines(soubor, new[] { "Vadné;x;není číslo;1" });
-            log = Zalogovano(() =>
-            {
-                using (Dialogy d = new Dialogy(Soubor(soubor), Zprava()))
-                {
-                    Klik(frm, "btnNahrad");
-                    Cekej(() => d.Hotovo);
-                }
-            });
+            log = Nahraj();
             Assert.Contains("došlo k chybám", log);
             Assert.Equal(2L, Hodnota("select count(*) from tzbozi"));
         }
