@@ -17,8 +17,9 @@ eval "$($S cat /etc/firebird/3.0/SYSDBA.password)"
 export ISC_USER ISC_PASSWORD
 
 if [ -z "${DISPLAY:-}" ]; then
-  [ -e /tmp/.X11-unix/X99 ] || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 1; }
-  export DISPLAY=:99
+  exec 9< <(Xvfb -displayfd 1 -screen 0 1280x1024x24 2>/dev/null)
+  read -r N <&9
+  export DISPLAY=:$N
 fi
 export MONO_IOMAP=all appdata="${appdata:-$HOME/.local/share}"
 
