@@ -337,8 +337,8 @@ namespace SkladEvidence
         private void btnHistorie_Click(object sender, EventArgs e)
         {
             // otevreni noveho formu pro ukazdku historie
-            PrijemHistorie ph = new PrijemHistorie(util);
-            ph.ShowDialog();
+            using (PrijemHistorie ph = new PrijemHistorie(util))
+                ph.ShowDialog();
         }
 
         /// <summary>
@@ -355,6 +355,7 @@ namespace SkladEvidence
             try
             {
                 ret = 9101;
+                prijem = "";
                 // test prázdných prvků
                 if (cbDodavatel.Text == "")
                 {
@@ -383,14 +384,15 @@ namespace SkladEvidence
                     }
 
                     ret = 9102;
-                    // pripojeni k db
-                    if (!util.PripojDb(out cmd, out message))
+                    // pripojeni k db, jedno spojeni a transakce pro cely prijem
+                    if (cmd == null && !util.PripojDb(out cmd, out message))
                     {
                         ret = 9103;
                         util.PisLog("Příjem " + ret + ": " + message, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
                     }
 
+                    this.i = 0;
                     // projde se dataTable, najde se index pozice, shodnost mezi hledaným termínem a termínem v tabulce
                     foreach (DataRow dr in tabZbo.Rows)
                     {
@@ -404,29 +406,26 @@ namespace SkladEvidence
                     mnozstviSkladem = Convert.ToInt32(tabZbo.Rows[index]["mnozstvi"]);
 
                     // update tabulky zbozi podle hodnot ve formu
-                    cmd.CommandText = "update tzbozi set MNOZSTVI = @mnozstvi, DODAVATEL = @dodavatel, KDOZMENIL = @kdozmenil where NAZEV = @nazev";
-                    cmd.Parameters.Add("@mnozstvi", FbDbType.Integer).Value = mnozstviSkladem + Convert.ToInt32(Controls["nuMnozstvi" + i].Text.Trim());
+                    cmd.CommandText = "update tzbozi set MNOZSTVI = MNOZSTVI + @mnozstvi, DODAVATEL = @dodavatel, KDOZMENIL = @kdozmenil where NAZEV = @nazev";
+                    cmd.Parameters.Add("@mnozstvi", FbDbType.Integer).Value = Convert.ToInt32(Controls["nuMnozstvi" + i].Text.Trim());
                     cmd.Parameters.Add("@dodavatel", FbDbType.VarChar, 30).Value = cbDodavatel.Text.Trim();
                     cmd.Parameters.Add("@kdozmenil", FbDbType.VarChar, 200).Value = util.KdoZmenil;
                     cmd.Parameters.Add("@nazev", FbDbType.VarChar, 100).Value = Controls["cbZbozi" + i].Text.Trim();
 
                     cmd.ExecuteNonQuery();
-                    cmd.Transaction.Commit();
 
                     cmd.CommandText = "";
                     cmd.Parameters.Clear();
-                    cmd = null;
 
                     prijem += "Zboží: " + Controls["cbZbozi" + i].Text.Trim() + " Množství: " + Controls["nuMnozstvi" + i].Text.Trim() +
                         " Cena: " + Controls["tbCena" + i].Text.Trim() + " | ";
 
                     mnozstviSkladem = 0;
-                    this.i = 0;
                 }
 
                 ret = 9200;
                 // pripojeni k db
-                if (!util.PripojDb(out cmd, out message))
+                if (cmd == null && !util.PripojDb(out cmd, out message))
                 {
                     ret = 9201;
                     util.PisLog("Příjem " + ret + ": " + message, true, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -65,6 +65,33 @@ namespace SkladEvidence.Tests
             }
         }
 
+        /// <summary>Spojení do testovací databáze mimo dotaz samotný, bez spojení čekajících v poolu</summary>
+        private static object Spojeni()
+        {
+            FirebirdSql.Data.FirebirdClient.FbConnection.ClearAllPools();
+            return Hodnota("select count(*) from mon$attachments where mon$system_flag = 0 and mon$attachment_id <> current_connection");
+        }
+
+        [Fact]
+        public void PrijemPoChybeVRadkuPricteKeSkutecnemuStavuSkladuJednouAZavreSpojeni()
+        {
+            Sql("update tzbozi set mnozstvi = 20 where nazev = @p0", Zbozi1);
+            object spojeni = Spojeni();
+
+            Vypln(frm, "cbDodavatel", Dodavatel);
+            Radek(0, Zbozi1, 3, "30");
+            Klik(frm, "btnPridej");
+            Radek(1, "", 4, "40");
+            using (new Dialogy(Zprava())) Klik(frm, "btnOK");
+            Vypln(frm, "cbZbozi1", Zbozi1);
+            Klik(frm, "btnOK");
+
+            Assert.Equal(27, Hodnota("select mnozstvi from tzbozi where nazev = @p0", Zbozi1));
+            Assert.Equal($"Zboží: {Zbozi1} Množství: 3 Cena: 30 | Zboží: {Zbozi1} Množství: 4 Cena: 40 | ",
+                Hodnota("select prijem from tprijem where dodavatel = @p0", Dodavatel));
+            Assert.Equal(spojeni, Spojeni());
+        }
+
         [Fact]
         public void PrazdnyDodavatelNeboZboziHlasiChybuZrusitAStornoUbirajiRadky()
         {
