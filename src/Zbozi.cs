@@ -267,13 +267,13 @@ namespace SkladEvidence
                 if (tbCena.Text == "")
                 {
                     util.PisLog("Cena zboží musí být zadána.", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    tbNazev.Focus();
+                    tbCena.Focus();
                     return false;
                 }
                 if (nuMnozstvi.Text == "")
                 {
                     util.PisLog("Množství zboží musí být zadáno.", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    tbNazev.Focus();
+                    nuMnozstvi.Focus();
                     return false;
                 }
                 iKde = 8102;
@@ -517,11 +517,11 @@ namespace SkladEvidence
             labPocet.Text = "";
             if (sbErr.Length > 0)
             {
-                util.PisLog($"Při nahrávání zboží \"{""}\" došlo k chybám: {sbErr.ToString()}", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                util.PisLog($"Při nahrávání zboží \"{sSoub}\" došlo k chybám: {sbErr.ToString()}", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
-                util.PisLog($"Zboží \"{""}\" se úspěšně nahrálo do databáze.", true, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                util.PisLog($"Zboží \"{sSoub}\" se úspěšně nahrálo do databáze.", true, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
     }
