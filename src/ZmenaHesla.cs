@@ -76,7 +76,7 @@ namespace SkladEvidence
                 if (util.Desifr(util.ClsUziv.sHeslo) != tbHesloPuvodni.Text)
                 {
                     util.PisLog("Chybně vyplněné původní heslo.", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    tbHeslo.Focus();
+                    tbHesloPuvodni.Focus();
                     return false;
                 }
 
@@ -102,7 +102,7 @@ namespace SkladEvidence
                     return false;
                 }
 
-                iChyba = 130104;
+                iChyba = 13104;
                 cmd.CommandText = "update tuzivatele set HESLO = @heslo where id = @id";
                 // The stored value is encrypted by Sifr and kept in util.ClsUziv after the commit,
                 // so the next change must enter this password as the original.
