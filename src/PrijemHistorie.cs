@@ -30,7 +30,7 @@ namespace SkladEvidence
 
     private bool NactiData()
     {
-      int i = 11000;
+      int iKde = 11000;
       FbCommand cmd = null;
       FbDataAdapter dtp = null;
 
@@ -40,15 +40,15 @@ namespace SkladEvidence
       {
         if (!util.PripojDb(out cmd, out string err))
         {
-          i = 11001;
-          util.PisLog("Příjem historie " + i.ToString() + ": " + err, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+          iKde = 11001;
+          util.PisLog("Příjem historie " + iKde.ToString() + ": " + err, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
           return false;
         }
 
         tabpri.Clear();
 
         string sql = "KDYZMENIL, DODAVATEL, PRIJEM  ";
-        i = 11002;
+        iKde = 11002;
         cmd.CommandText = "select " + sql + "from tprijem order by kdyzmenil";
         dtp = new FbDataAdapter(cmd);
         dtp.Fill(tabpri);
@@ -57,7 +57,7 @@ namespace SkladEvidence
       }
       catch (Exception ex)
       {
-        util.PisLog("Příjem historie " + i.ToString() + ": " + ex.ToString(), true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        util.PisLog("Příjem historie " + iKde.ToString() + ": " + ex.ToString(), true, MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;
       }
       finally

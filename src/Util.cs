@@ -23,7 +23,7 @@ namespace SkladEvidence
 
     internal Util()
     {
-      int i = 20100;
+      int iKde = 20100;
       Nastaveni frmNast = null;
       Login login = null;
 
@@ -33,23 +33,23 @@ namespace SkladEvidence
 
         if (!NactiDtb())
         {
-          i = 20101;
+          iKde = 20101;
           frmNast = new Nastaveni(this);
           if (frmNast.ShowDialog() != DialogResult.OK)
           {
-            i = 20102;
-            Environment.Exit(i);
+            iKde = 20102;
+            Environment.Exit(iKde);
           }
 
-          i = 20103;
+          iKde = 20103;
           this.FbConStr = frmNast.FbConStr;
 
           login = new Login(this);
-          i = 20104;
-          if (login.ShowDialog() != DialogResult.OK) Environment.Exit(i);
+          iKde = 20104;
+          if (login.ShowDialog() != DialogResult.OK) Environment.Exit(iKde);
 
-          i = 20105;
-          if (login.ShowDialog() != DialogResult.OK) Environment.Exit(i);
+          iKde = 20105;
+          if (login.ShowDialog() != DialogResult.OK) Environment.Exit(iKde);
 
           clsUzivatel = login.ClsUziv;
           if (clsUzivatel.bAdmin) frmNast.UlozDtb();
@@ -57,14 +57,14 @@ namespace SkladEvidence
         else
         {
           login = new Login(this);
-          i = 20106;
-          if (login.ShowDialog() != DialogResult.OK) Environment.Exit(i);
+          iKde = 20106;
+          if (login.ShowDialog() != DialogResult.OK) Environment.Exit(iKde);
           clsUzivatel = login.ClsUziv;
         }
       }
       catch (Exception ex)
       {
-        throw new Exception("Util" + i.ToString() + ": " + ex.ToString());
+        throw new Exception("Util" + iKde.ToString() + ": " + ex.ToString());
       }
       finally
       {
@@ -114,7 +114,7 @@ namespace SkladEvidence
 
     private bool NactiDtb()
     {
-      int i = 20200;
+      int iKde = 20200;
       DataSet ds = new DataSet();
 
       string dtb = Application.StartupPath + "\\SkladEvidence.dtb";
@@ -124,18 +124,18 @@ namespace SkladEvidence
         // nacti element dtb
         if (!File.Exists(dtb))
         {
-          i = 20201;
-          PisLog("NactiDtb " + i.ToString() + ": Nebyl nalezen soubor \"" + dtb + "\" s parametry pro připojení k databázi. Pro spuštění programu je nutné parametry zadat.", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+          iKde = 20201;
+          PisLog("NactiDtb " + iKde.ToString() + ": Nebyl nalezen soubor \"" + dtb + "\" s parametry pro připojení k databázi. Pro spuštění programu je nutné parametry zadat.", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
           return false;
         }
 
-        i = 20202;
+        iKde = 20202;
         ds.ReadXml(dtb);
-        i = 20203;
+        iKde = 20203;
         if (!ds.Tables.Contains("dtb") || ds.Tables["dtb"].Rows.Count != 1)
         {
-          i = 20004;
-          PisLog("NactiDtb " + i.ToString() + ": Soubor \"" + dtb + "\" s parametry pro připojení k databázi neobsahuje tabulku \"Dtb\" nebo tabulka neobsahuje právě jeden řádek. Pro spuštění programu je nutné parametry zadat.", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+          iKde = 20004;
+          PisLog("NactiDtb " + iKde.ToString() + ": Soubor \"" + dtb + "\" s parametry pro připojení k databázi neobsahuje tabulku \"Dtb\" nebo tabulka neobsahuje právě jeden řádek. Pro spuštění programu je nutné parametry zadat.", true, MessageBoxButtons.OK, MessageBoxIcon.Error);
           return false;
         }
 
@@ -149,7 +149,7 @@ namespace SkladEvidence
       }
       catch (Exception ex)
       {
-        PisLog("NactiDtb " + i.ToString() + ": Při načítání parametrů pro připojení k databázi ze souboru \"" + dtb + "\" došlo k chybě. Pro spuštění programu je nutné parametry zadat." + Environment.NewLine + ex.ToString(), true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        PisLog("NactiDtb " + iKde.ToString() + ": Při načítání parametrů pro připojení k databázi ze souboru \"" + dtb + "\" došlo k chybě. Pro spuštění programu je nutné parametry zadat." + Environment.NewLine + ex.ToString(), true, MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;
       }
       finally
@@ -286,7 +286,7 @@ namespace SkladEvidence
 
     internal DialogResult PisLog(string pText, bool pZprava, MessageBoxButtons pMsgButton = MessageBoxButtons.OK, MessageBoxIcon pMsgIcon = MessageBoxIcon.Error)
     {
-      int i = 20300;
+      int iKde = 20300;
 
       StreamWriter sw = null;
       FileInfo fr = null;
@@ -309,37 +309,37 @@ namespace SkladEvidence
           try
           {
             Monitor.Enter(CSLog);
-            i = 20301;
+            iKde = 20301;
             if (string.IsNullOrEmpty(sLog) || string.IsNullOrEmpty(sLogKopie) || string.IsNullOrEmpty(sLogDir))
             {
-              i = 20302;
+              iKde = 20302;
               sLogDir = Environment.GetEnvironmentVariable("appdata") + "\\SkladEvidence";
-              i = 20303;
+              iKde = 20303;
               if (!Directory.Exists(sLogDir)) Directory.CreateDirectory(sLogDir);
-              i = 20304;
+              iKde = 20304;
               sLog = sLogDir + "\\SkladEvidence.log";
               sLogKopie = sLogDir + "\\SkladEvidence.zal";
             }
 
-            i = 20305;
+            iKde = 20305;
             if (File.Exists(sLog))
             {
               fr = new FileInfo(sLog);
-              i = 20306;
+              iKde = 20306;
               if (fr.Length > 1000000)
               {
-                i = 20307;
+                iKde = 20307;
                 File.Delete(sLogKopie);
-                i = 20308;
+                iKde = 20308;
                 File.Move(sLog, sLogKopie);
               }
             }
 
             try
             {
-              i = 20309;
+              iKde = 20309;
               sw = new StreamWriter(sLog, true, Encoding.GetEncoding(1250));
-              i = 20310;
+              iKde = 20310;
               sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss.fff") + ": " + pText);
               j = 10;
             }
@@ -361,7 +361,7 @@ namespace SkladEvidence
         {
           if (pZprava && j == 9)
           {
-            return MessageBox.Show("PisLog" + i.ToString() + ": " + ex.ToString(), "PisLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return MessageBox.Show("PisLog" + iKde.ToString() + ": " + ex.ToString(), "PisLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
           System.Threading.Thread.Sleep(10);
         }
