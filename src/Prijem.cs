@@ -13,7 +13,7 @@ namespace SkladEvidence
     {
         private int pocet = 0;
         private int mnozstviSkladem = 0;
-        private int i = 0;
+        private int pozice = 0;
         private Util util = null;
         private int xz = 0;
         private int yz = 0;
@@ -128,7 +128,7 @@ namespace SkladEvidence
         private bool NactiData()
         {
             // číslo chyby
-            int ret = 9000;
+            int iKde = 9000;
             FbCommand cmd = null;
             FbDataAdapter da = null;
 
@@ -139,8 +139,8 @@ namespace SkladEvidence
                 // pripojeni k db
                 if (!util.PripojDb(out cmd, out message))
                 {
-                    ret = 9001;
-                    util.PisLog("Příjem " + ret + ": " + message, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    iKde = 9001;
+                    util.PisLog("Příjem " + iKde + ": " + message, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
 
@@ -168,8 +168,6 @@ namespace SkladEvidence
                 }
 
                 // dodavatele
-                da = null;
-                cmd.CommandText = "";
                 cmd.CommandText = "select " + strColls2 + "from tdodavatele order by nazev";
                 da = new FbDataAdapter(cmd);
                 da.Fill(tabDod);
@@ -182,7 +180,7 @@ namespace SkladEvidence
             }
             catch (Exception e)
             {
-                util.PisLog("Příjem " + ret + ": " + e.ToString(), true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                util.PisLog("Příjem " + iKde + ": " + e.ToString(), true, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally
@@ -277,18 +275,17 @@ namespace SkladEvidence
         {
             // zjisteni prvku ktery ma byt zrusen
             Button button_sender = (Button)sender;
-            String a = button_sender.Name.Substring(9);
-            int b = Convert.ToInt32(a);
+            int radek = Convert.ToInt32(button_sender.Name.Substring(9));
 
             // uprava vracenych hodnot u prvku u kterych je nutno provest presun od nejvyssiho poradi
             // vse az do zrusovaneho prvku
-            while (b < pocet)
+            while (radek < pocet)
             {
-                int aa = b + 1;
-                Controls["tbCena" + b].Text = Controls["tbCena" + aa].Text.Trim();
-                Controls["nuMnozstvi" + b].Text = Controls["nuMnozstvi" + aa].Text.Trim();
-                Controls["cbZbozi" + b].Text = Controls["cbZbozi" + aa].Text.Trim();
-                b++;
+                int dalsi = radek + 1;
+                Controls["tbCena" + radek].Text = Controls["tbCena" + dalsi].Text.Trim();
+                Controls["nuMnozstvi" + radek].Text = Controls["nuMnozstvi" + dalsi].Text.Trim();
+                Controls["cbZbozi" + radek].Text = Controls["cbZbozi" + dalsi].Text.Trim();
+                radek++;
             }
 
             // znicení prvků od posledního
@@ -348,13 +345,13 @@ namespace SkladEvidence
         private bool UlozData()
         {
             // číslo chyby
-            int ret = 9100;
+            int iKde = 9100;
             FbCommand cmd = null;
             string message;
 
             try
             {
-                ret = 9101;
+                iKde = 9101;
                 prijem = "";
                 // test prázdných prvků
                 if (cbDodavatel.Text == "")
@@ -383,23 +380,23 @@ namespace SkladEvidence
                         return false;
                     }
 
-                    ret = 9102;
+                    iKde = 9102;
                     // pripojeni k db, jedno spojeni a transakce pro cely prijem
                     if (cmd == null && !util.PripojDb(out cmd, out message))
                     {
-                        ret = 9103;
-                        util.PisLog("Příjem " + ret + ": " + message, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        iKde = 9103;
+                        util.PisLog("Příjem " + iKde + ": " + message, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
                     }
 
-                    this.i = 0;
+                    pozice = 0;
                     // projde se dataTable, najde se index pozice, shodnost mezi hledaným termínem a termínem v tabulce
                     foreach (DataRow dr in tabZbo.Rows)
                     {
                         if (dr["nazev"].ToString() == Controls["cbZbozi" + i].Text.Trim())
-                            index = this.i;
+                            index = pozice;
 
-                        this.i++;
+                        pozice++;
                     }
 
                     // do proměnné se uloží stav změřených věcí na skladě
@@ -423,12 +420,12 @@ namespace SkladEvidence
                     mnozstviSkladem = 0;
                 }
 
-                ret = 9200;
+                iKde = 9200;
                 // pripojeni k db
                 if (cmd == null && !util.PripojDb(out cmd, out message))
                 {
-                    ret = 9201;
-                    util.PisLog("Příjem " + ret + ": " + message, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    iKde = 9201;
+                    util.PisLog("Příjem " + iKde + ": " + message, true, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
 
@@ -450,7 +447,7 @@ namespace SkladEvidence
             }
             catch (Exception e)
             {
-                util.PisLog("Příjem " + ret + ". " + e.ToString(), true, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                util.PisLog("Příjem " + iKde + ". " + e.ToString(), true, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally
