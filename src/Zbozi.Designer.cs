@@ -405,8 +405,8 @@ namespace SkladEvidence
             this.KeyPreview = true;
             this.Name = "Zbozi";
             this.Text = "Zboží";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Zbozí_FormClosing);
-            this.Load += new System.EventHandler(this.Zbozí_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Zbozi_FormClosing);
+            this.Load += new System.EventHandler(this.Zbozi_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Zbozi_KeyDown);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

@@ -56,7 +56,7 @@ namespace SkladEvidence
         private bool bZmena = false;
         private DataColumn dataColumn3;
         string sSoub = "";
-        int iId = -1;   // id uzivatele
+        int iId = -1;   // id aktuálního zboží
         int iRowInd = -1; // aktualni radek gridu
         private System.Text.Encoding enc = null;
         StringBuilder sbErr = new StringBuilder();
@@ -73,12 +73,12 @@ namespace SkladEvidence
 
 
         public bool Konec { set => bKonec = value; }  // true ... ukončení aplikace
-        private void Zbozí_FormClosing(object sender, FormClosingEventArgs e)
+        private void Zbozi_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.Cancel = !bKonec) Hide();
         }
         //=========================================================================
-        private void Zbozí_Load(object sender, EventArgs e)
+        private void Zbozi_Load(object sender, EventArgs e)
         {
             btnOK.Location = btnZavritHist.Location = btnVlozit.Location;
             btnStorno.Location = btnUpravit.Location;
@@ -128,15 +128,15 @@ namespace SkladEvidence
                 }
 
                 string sCommand;
-                int iRowInd;
-                int iColInd;
+                int iPrvniRadek;
+                int iPrvniSloupec;
 
-                iRowInd = gr?.FirstDisplayedCell?.RowIndex ?? -1;
-                iColInd = gr?.FirstDisplayedCell?.ColumnIndex ?? -1;
+                iPrvniRadek = gr?.FirstDisplayedCell?.RowIndex ?? -1;
+                iPrvniSloupec = gr?.FirstDisplayedCell?.ColumnIndex ?? -1;
 
                 cmd.Parameters.Clear();
                 tabZbo.Clear();
-                sCommand = $"KDYZMENIL, ID, NAZEV, POPIS, CENA, MNOZSTVI, DODAVATEL ";
+                sCommand = "KDYZMENIL, ID, NAZEV, POPIS, CENA, MNOZSTVI, DODAVATEL ";
                 iKde = 8002;
                 if (!Historie)
                 {
@@ -164,13 +164,13 @@ namespace SkladEvidence
                 fda = new FbDataAdapter(cmd);
                 fda.Fill(tabZbo);
 
-                if (iRowInd >= 0 && iColInd >= 0 && iRowInd < gr.RowCount && iColInd < gr.ColumnCount)
-                    gr.FirstDisplayedCell = gr[iColInd, iRowInd];
+                if (iPrvniRadek >= 0 && iPrvniSloupec >= 0 && iPrvniRadek < gr.RowCount && iPrvniSloupec < gr.ColumnCount)
+                    gr.FirstDisplayedCell = gr[iPrvniSloupec, iPrvniRadek];
                 if (iId > 0)
                 {
                     int i;
                     for (i = 0; i < gr.RowCount && (int)gr["id", i].Value != iId; i++) ;
-                    if (i < gr.RowCount) gr.CurrentCell = gr[iColInd < 0 || iColInd >= gr.ColumnCount ? 0 : iColInd, i];
+                    if (i < gr.RowCount) gr.CurrentCell = gr[iPrvniSloupec < 0 || iPrvniSloupec >= gr.ColumnCount ? 0 : iPrvniSloupec, i];
 
                 }
                 return true;
@@ -324,7 +324,7 @@ namespace SkladEvidence
             }
             finally
             {
-                util.OdpojDb(cmd, null); ;
+                util.OdpojDb(cmd, null);
             }
         }
 
@@ -484,7 +484,7 @@ namespace SkladEvidence
                 {
                     if (bw.CancellationPending)
                     {
-                        sbErr.AppendLine($"Nahrávání zboží bylo předčasně ukončeno.");
+                        sbErr.AppendLine("Nahrávání zboží bylo předčasně ukončeno.");
                         return;
                     }
                     if (++iPoc % 100 == 0) bw.ReportProgress(iPoc);
