@@ -108,7 +108,7 @@ namespace SkladEvidence
                 // so the next change must enter this password as the original.
                 string sHeslo = util.Sifr(tbHeslo.Text);
                 cmd.Parameters.Add("@heslo", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 200).Value = sHeslo;
-                cmd.Parameters.Add("@id", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = Convert.ToInt32(util.ClsUziv.iId);
+                cmd.Parameters.Add("@id", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = util.ClsUziv.iId;
                 cmd.ExecuteNonQuery();
                 // The update becomes permanent only through this commit of the command's
                 // transaction.
