@@ -1,6 +1,3 @@
-/*
- * Declares a byte-backed two-value enum and an interface with one getter and one setter.
- */
 namespace SkladEvidence
 {
     enum EnZakaznici : byte
