@@ -225,6 +225,7 @@ namespace SkladEvidence
             numericUpDown = new NumericUpDown();
             numericUpDown.Location = new Point(xm, ym + mezera * pocet);
             numericUpDown.Size = new Size(nuMnozstvi0.Size.Width, nuMnozstvi0.Size.Height);
+            numericUpDown.Maximum = nuMnozstvi0.Maximum;
             numericUpDown.Name = "nuMnozstvi" + pocet;
             Controls.Add(numericUpDown);
 

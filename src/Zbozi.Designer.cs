@@ -119,6 +119,11 @@ namespace SkladEvidence
             // nuMnozstvi
             // 
             this.nuMnozstvi.Location = new System.Drawing.Point(97, 104);
+            this.nuMnozstvi.Maximum = new decimal(new int[] {
+            2147483647,
+            0,
+            0,
+            0});
             this.nuMnozstvi.Name = "nuMnozstvi";
             this.nuMnozstvi.Size = new System.Drawing.Size(108, 20);
             this.nuMnozstvi.TabIndex = 116;
