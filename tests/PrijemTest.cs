@@ -43,12 +43,12 @@ namespace SkladEvidence.Tests
             Vypln(frm, "cbDodavatel", Dodavatel);
             Radek(0, Zbozi1, 3, "30");
             Klik(frm, "btnPridej");
-            Radek(1, Zbozi2, 4, "40");
+            Radek(1, Zbozi2, 500, "40");
             Klik(frm, "btnOK");
 
-            Assert.Equal(new object[] { 8, Dodavatel, 14, Dodavatel },
+            Assert.Equal(new object[] { 8, Dodavatel, 510, Dodavatel },
                 Sql("select mnozstvi, dodavatel from tzbozi where nazev in (@p0, @p1) order by nazev", Zbozi1, Zbozi2).Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray));
-            Assert.Equal($"Zboží: {Zbozi1} Množství: 3 Cena: 30 | Zboží: {Zbozi2} Množství: 4 Cena: 40 | ",
+            Assert.Equal($"Zboží: {Zbozi1} Množství: 3 Cena: 30 | Zboží: {Zbozi2} Množství: 500 Cena: 40 | ",
                 Hodnota("select prijem from tprijem where dodavatel = @p0", Dodavatel));
             Assert.Equal("", Prvek<ComboBox>(frm, "cbDodavatel").Text);
             Assert.Empty(frm.Controls.Find("cbZbozi1", true));

@@ -102,13 +102,13 @@ namespace SkladEvidence.Tests
         [Fact]
         public void UpravaUloziZmenuStarouVerziDoHistorieAStornoVratiHodnoty()
         {
-            int id = NoveZbozi("Upravované", 10);
+            int id = NoveZbozi("Upravované", 10, 620);
             Otevri(util);
             Vyber("Upravované");
             Klik(frm, "btnUpravit");
             Vypln(frm, "tbCena", "99");
             Klik(frm, "btnOK");
-            Assert.Equal(99, Hodnota("select cena from tzbozi where id = @p0", id));
+            Assert.Equal(new object[] { 99, 620 }, Sql("select cena, mnozstvi from tzbozi where id = @p0", id).Rows[0].ItemArray);
             Assert.Equal(10, Hodnota("select cena from tzbozihis where id = @p0", id));
 
             Klik(frm, "btnUpravit");
